@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class Buttons_FIx : MonoBehaviour
+{
+    #pragma warning disable 108,114
+    private void Start()
+    {
+        // Clicks on pixels with alpha below 0.1 pass through, so only the visible shape of the
+        // region reacts.
+        GetComponent<Image>().alphaHitTestMinimumThreshold=0.1f;
+    }
+}
