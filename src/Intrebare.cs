@@ -20,8 +20,7 @@ public class Intrebare : MonoBehaviour
         {
             // The first two characters of the parent's name are the region key, so parent names
             // need at least two characters.
-            string a = (EventSystem.current.currentSelectedGameObject.transform.parent)
-            .name.Substring(0, 2);
+            string a = EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(0, 2);
 
             // A correct answer hides that region's button on the map.
             Buttons.transform.Find(a).gameObject.SetActive(false);
@@ -47,8 +46,7 @@ public class Intrebare : MonoBehaviour
                 {
 
                     Transform[] children = GameObject.Find("Feedback").GetComponentsInChildren<Transform>(true);
-                    string name = (EventSystem.current.currentSelectedGameObject.transform.parent)
-                    .name.Substring(0, 2);
+                    string name = EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(0, 2);
 
                     GameObject harta = Buttons.transform.Find(name).gameObject;
 

@@ -11,7 +11,7 @@ public class Pune_Intrebare : MonoBehaviour
     public void Click()
     {
         GameObject harta = GameObject.Find("harta");
-        Button bot = (transform.parent).gameObject.GetComponent<Button>();
+        Button bot = transform.parent.gameObject.GetComponent<Button>();
         GameObject adaugare = GameObject.Find("BUTTONS");
         Button[] copii = adaugare.GetComponentsInChildren<Button>(true);
 
@@ -30,7 +30,7 @@ public class Pune_Intrebare : MonoBehaviour
             string name = copii[i].name;
             Sprite = Resources.Load<Sprite>(name);
 
-            string imageName = (copii[i].gameObject.GetComponent<Image>().sprite).name;
+            string imageName = copii[i].gameObject.GetComponent<Image>().sprite.name;
             // Names shorter than 9 characters cannot be "XX - Copy", so they are always reset.
             if (imageName.Length < 9)
             {
@@ -54,7 +54,7 @@ public class Pune_Intrebare : MonoBehaviour
             if (vecini[i].interactable == true)
             {
                 vecini[i].enabled = true;
-                ((vecini[i].transform).Find("Start").GetComponent<Button>()).enabled = true;
+                vecini[i].transform.Find("Start").GetComponent<Button>().enabled = true;
                 vecini[i].interactable = true;
 
                 vecini[i].gameObject.SetActive(true);
@@ -65,7 +65,7 @@ public class Pune_Intrebare : MonoBehaviour
 
                 Sprite = Resources.Load<Sprite>(name);
 
-                string imageName = (vecini[i].gameObject.GetComponent<Image>().sprite).name;
+                string imageName = vecini[i].gameObject.GetComponent<Image>().sprite.name;
                 if (imageName.Length < 9)
                 {
                     vecini[i].gameObject.GetComponent<Image>().sprite = Sprite;
@@ -85,7 +85,7 @@ public class Pune_Intrebare : MonoBehaviour
         adaugare.SetActive(false);
         harta.SetActive(false);
 
-        string nume = ((transform.parent).gameObject).name;
+        string nume = transform.parent.gameObject.name;
         // The question object is named "<region>_q" under "Intrebari", and only the first match is
         // shown.
         nume += "_q";

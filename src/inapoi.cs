@@ -9,6 +9,6 @@ public class inapoi : MonoBehaviour
         // This re-enables the MainMenu button that sure.click disabled.
         GameObject.Find("MainMenu").gameObject.GetComponent<Button>().enabled = true;
 
-        (gameObject.transform.parent).gameObject.SetActive(false);
+        gameObject.transform.parent.gameObject.SetActive(false);
     }
 }
