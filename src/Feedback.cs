@@ -32,9 +32,9 @@ public class Feedback : MonoBehaviour
             // Hiding this panel and showing the map, buttons and code field hands control back to
             // the map.
             gameObject.SetActive(false);
-            harta.gameObject.SetActive(true);
-            Buttons.gameObject.SetActive(true);
-            code.gameObject.SetActive(true);
+            harta.SetActive(true);
+            Buttons.SetActive(true);
+            code.SetActive(true);
         }
     }
 }

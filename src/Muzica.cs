@@ -24,7 +24,7 @@ public class Muzica : MonoBehaviour
             // copy.
             Destroy(gameObject);
         }
-            DontDestroyOnLoad(transform.gameObject);
+            DontDestroyOnLoad(gameObject);
             _audioSource = GetComponent<AudioSource>();
 
     }

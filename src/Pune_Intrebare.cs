@@ -20,7 +20,7 @@ public class Pune_Intrebare : MonoBehaviour
         bot.interactable = false;
         enabled = false;
 
-        GameObject.Find("Cod").gameObject.SetActive(false);
+        GameObject.Find("Cod").SetActive(false);
 
         // Every region is reset to its plain sprite named after the button.
         for (int i = 0; i < copii.Length; i++)

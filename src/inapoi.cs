@@ -7,7 +7,7 @@ public class inapoi : MonoBehaviour
     public void click()
     {
         // This re-enables the MainMenu button that sure.click disabled.
-        GameObject.Find("MainMenu").gameObject.GetComponent<Button>().enabled = true;
+        GameObject.Find("MainMenu").GetComponent<Button>().enabled = true;
 
         gameObject.transform.parent.gameObject.SetActive(false);
     }

@@ -10,6 +10,6 @@ public class sure : MonoBehaviour
         // The button is disabled while the confirmation is open, and inapoi.click enables it
         // again.
         gameObject.GetComponent<Button>().enabled=false;
-        sur.gameObject.SetActive(true);
+        sur.SetActive(true);
     }
 }
