@@ -20,10 +20,10 @@ public class Intrebare : MonoBehaviour
         {
             // The first two characters of the parent's name are the region key, so parent names
             // need at least two characters.
-            string a = EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(0, 2);
+            string name = EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(0, 2);
 
             // A correct answer hides that region's button on the map.
-            Buttons.transform.Find(a).gameObject.SetActive(false);
+            Buttons.transform.Find(name).gameObject.SetActive(false);
 
             Transform[] children = GameObject.Find("Feedback").GetComponentsInChildren<Transform>(true);
             // There is no break, so every child named "Corect" is shown.
@@ -48,14 +48,13 @@ public class Intrebare : MonoBehaviour
                     Transform[] children = GameObject.Find("Feedback").GetComponentsInChildren<Transform>(true);
                     string name = EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(0, 2);
 
-                    GameObject harta = Buttons.transform.Find(name).gameObject;
+                    GameObject buton = Buttons.transform.Find(name).gameObject;
 
                     // A wrong answer loads the "XX - Copy" sprite, which marks the region and
                     // later stops Pune_Intrebare from resetting it.
-                    string name1 = name + " - Copy";
                     // If the resource is missing, the sprite becomes null.
-                    Sprite = Resources.Load<Sprite>(name1);
-                    harta.gameObject.GetComponent<Image>().sprite = Sprite;
+                    Sprite = Resources.Load<Sprite>(name + " - Copy");
+                    buton.GetComponent<Image>().sprite = Sprite;
 
                     for (int j = 0; j < children.Length; j++)
                     {

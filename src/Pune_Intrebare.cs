@@ -11,13 +11,13 @@ public class Pune_Intrebare : MonoBehaviour
     public void Click()
     {
         GameObject harta = GameObject.Find("harta");
-        Button bot = transform.parent.gameObject.GetComponent<Button>();
-        GameObject adaugare = GameObject.Find("BUTTONS");
-        Button[] copii = adaugare.GetComponentsInChildren<Button>(true);
+        Button buton = transform.parent.gameObject.GetComponent<Button>();
+        GameObject butoane = GameObject.Find("BUTTONS");
+        Button[] copii = butoane.GetComponentsInChildren<Button>(true);
 
         // The chosen region is locked, and this script stops updating, so the region cannot be
         // picked twice.
-        bot.interactable = false;
+        buton.interactable = false;
         enabled = false;
 
         GameObject.Find("Cod").SetActive(false);
@@ -82,7 +82,7 @@ public class Pune_Intrebare : MonoBehaviour
         }
         // The map is hidden before the question is shown, and Feedback turns it back on
         // afterwards.
-        adaugare.SetActive(false);
+        butoane.SetActive(false);
         harta.SetActive(false);
 
         string nume = transform.parent.gameObject.name;
