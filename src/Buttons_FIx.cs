@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 public class Buttons_FIx : MonoBehaviour
 {
-    #pragma warning disable 108,114
     private void Start()
     {
         // Clicks on pixels with alpha below 0.1 pass through, so only the visible shape of the

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Start_Music : MonoBehaviour
 {
-    #pragma warning disable 108,114
     private void Start()
     {
         // This needs a surviving object tagged "Music" that carries a Muzica component.
