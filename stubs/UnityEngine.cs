@@ -34,7 +34,6 @@ namespace UnityEngine
         bool active = true;
         public string tag;
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public Scene scene => new Scene { buildIndex = sceneIndex };
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
