@@ -14,9 +14,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        string objectName;
         internal bool destroyed;
-        public virtual string name { get => objectName; set => objectName = value; }
+        public virtual string name { get; set; }
         public static implicit operator bool(Object o) => o is not null && !o.destroyed;
         public static void Destroy(Object obj) => Host.doomed.Add((GameObject)obj);
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).sceneIndex = -1;
